@@ -351,7 +351,7 @@ namespace ExportReader
                 {
                     while (!pruefsummenReader.EndOfStream)
                     {
-                        allButLastLSb.AppendLine(pruefsummenReader.ReadLine());
+                        allButLastLSb.Append(pruefsummenReader.ReadLine() + "\r\n");
                     }
                 }
                 string allButLastLine = allButLastLSb.ToString();
