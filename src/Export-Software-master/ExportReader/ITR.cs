@@ -174,7 +174,7 @@ namespace ExportReader
                                 ITR55 insertITR55 = new ITR55(fields, this);
                                 foreach (ITR20 itr20 in ForderungsAnmeldungen)
                                 {
-                                    foreach (ITR40 itr40Vertreter in itr20.Glaeubiger.MitgliederGlaubigermehrheit)
+                                    foreach (ITR40 itr40Vertreter in itr20.Glaeubiger.MitgliederGlaubigermehrheit.Where(itr40 => itr40.GlaeubigerMehrheitNr == insertITR55.GlaeubigerNr && !itr40.Vertreterliste.Contains(insertITR55)))
                                     {
                                         if (itr40Vertreter.Vertreterliste.Cast<ITR55>().Where(itr55 => itr55.VertreterNr == insertITR55.VertreterNr).Count() > 0)
                                         {
