@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
-using System.Text.RegularExpressions;
 using ExportReader;
 using Xunit;
 
@@ -10,13 +8,11 @@ namespace ExportReader.Tests
 {
     public class ITRTest
     {
-        private static readonly string Datei = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Verfahren.itr");
-
         [Fact]
         public void LiestGueltigeITRDatei()
         {
             ITR itr;
-            using (FileStream stream = File.OpenRead(Datei))
+            using (FileStream stream = Testdaten.Oeffnen("Verfahren.itr"))
             {
                 itr = new ITR(stream);
             }
@@ -76,14 +72,7 @@ namespace ExportReader.Tests
         [InlineData("Für die Abstimmungsgruppen-Nummer 2 existiert kein Abstimmungsgruppen-Datensatz.", "^80;2;.*\r\n", "")]
         public void MeldetFehlerInDerDatei(string meldung, params string[] ersetzungen)
         {
-            Encoding windows1252 = Encoding.GetEncoding(1252);
-            string inhalt = File.ReadAllText(Datei, windows1252);
-            for (int i = 0; i < ersetzungen.Length; i += 2)
-            {
-                inhalt = Regex.Replace(inhalt, ersetzungen[i], ersetzungen[i + 1], RegexOptions.Multiline);
-            }
-
-            using (MemoryStream stream = new MemoryStream(windows1252.GetBytes(inhalt)))
+            using (MemoryStream stream = Testdaten.Geaendert("Verfahren.itr", ersetzungen))
             {
                 Exception ex = Assert.ThrowsAny<Exception>(() => new ITR(stream));
                 Assert.Equal(meldung, ex.Message);
