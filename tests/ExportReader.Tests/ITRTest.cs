@@ -47,6 +47,7 @@ namespace ExportReader.Tests
             Assert.Equal(new[] { "Anwalt", "Kanzlei" }, forderung1.Glaeubiger.Vertreterliste.Select(itr50 => itr50.Nachname));
             Assert.Equal(new[] { 1, 2 }, forderung1.Glaeubiger.Vertreterliste.Select(itr50 => itr50.MaxLevel));
             Assert.Equal("Unterbevollmächtigter", forderung1.Glaeubiger.Vertreterliste[1].VertreterArt);
+            Assert.Equal(forderung1.Glaeubiger.Vertreterliste, forderung2.Glaeubiger.Vertreterliste);
 
             Assert.Equal(800.00M, forderung1.Erklaerung.BetragGesamt);
             Assert.Equal(225.75M, forderung1.Erklaerung.Bestritten);

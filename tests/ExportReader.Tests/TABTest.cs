@@ -38,6 +38,16 @@ namespace ExportReader.Tests
             Assert.Equal(0, forderung2.Erklaerung.ErklaerungNr);
         }
 
+        [Fact]
+        public void VertreterGehoertZuJederForderungDesGlaeubigers()
+        {
+            using (MemoryStream stream = Testdaten.Geaendert("Verfahren.tab", new[] { "^20;2;2;", "20;2;1;", "^30;2;.*\r\n", "", "^99;511;", "99;431;" }))
+            {
+                TAB tab = new TAB(stream);
+                Assert.Equal("Recht", Assert.Single(tab.ForderungsAnmeldungen[1].Glaeubiger.Vertreterliste).Nachname);
+            }
+        }
+
         /// <summary>
         /// Ändert die gültige Datei mit Paaren aus Muster und Ersatz und prüft die Fehlermeldung
         /// </summary>

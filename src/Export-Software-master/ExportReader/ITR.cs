@@ -163,12 +163,17 @@ namespace ExportReader
                                 break;
                             case "50":
                                 ITR50 insertITR50 = new ITR50(fields, this);
-                                ITR30 itr30Vertreter = ForderungsAnmeldungen.Cast<ITR20>().Where(itr20 => itr20.Glaeubiger != null && itr20.Glaeubiger.GlaeubigerNr == insertITR50.GlaeubigerNr).Select(itr20 => itr20.Glaeubiger).First();
+                                IEnumerable<ITR30> glaeubigerForVertreter = ForderungsAnmeldungen.Cast<ITR20>().Where(itr20 => itr20.Glaeubiger != null && itr20.Glaeubiger.GlaeubigerNr == insertITR50.GlaeubigerNr).Select(itr20 => itr20.Glaeubiger);
+                                ITR30 itr30Vertreter = glaeubigerForVertreter.First();
                                 if (itr30Vertreter.Vertreterliste.Cast<ITR50>().Where(itr50 => itr50.VertreterNr == insertITR50.VertreterNr).Count() > 0)
                                 {
                                     throw new Exception("Ein Vertreter mit dieser internen Nummer existiert bereits.");
                                 }
-                                itr30Vertreter.Vertreterliste.Add(insertITR50);
+                                // Jede Forderung des Gläubigers hat ein eigenes Gläubiger-Objekt
+                                foreach (ITR30 itr30 in glaeubigerForVertreter)
+                                {
+                                    itr30.Vertreterliste.Add(insertITR50);
+                                }
                                 break;
                             case "55":
                                 ITR55 insertITR55 = new ITR55(fields, this);

@@ -88,13 +88,18 @@ namespace ExportReader
                             break;
                         case "50":
                             TAB50 insertTAB50 = new TAB50(fields);
-                            TAB30 tab30v = ForderungsAnmeldungen.Cast<TAB20>().Where(tab20 => tab20.Glaeubiger != null && tab20.Glaeubiger.GlaeubigerNr == insertTAB50.GlaeubigerNr)
-                                .Select(tab20 => tab20.Glaeubiger).First();
+                            IEnumerable<TAB30> glaeubigerForVertreter = ForderungsAnmeldungen.Cast<TAB20>().Where(tab20 => tab20.Glaeubiger != null && tab20.Glaeubiger.GlaeubigerNr == insertTAB50.GlaeubigerNr)
+                                .Select(tab20 => tab20.Glaeubiger);
+                            TAB30 tab30v = glaeubigerForVertreter.First();
                             if (tab30v.Vertreterliste.Cast<TAB50>().Where(tab50 => tab50.VertreterNr == insertTAB50.VertreterNr).Count() > 0)
                             {
                                 throw new Exception("Ein Vertreter mit dieser internen Nummer existiert bereits.");
                             }
-                            tab30v.Vertreterliste.Add(insertTAB50);
+                            // Jede Forderung des Gläubigers hat ein eigenes Gläubiger-Objekt
+                            foreach (TAB30 tab30 in glaeubigerForVertreter)
+                            {
+                                tab30.Vertreterliste.Add(insertTAB50);
+                            }
                             break;
                         case "60":
                             int forderungNr = Convert.ToInt32(fields[2]);
