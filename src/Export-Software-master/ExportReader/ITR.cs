@@ -169,7 +169,7 @@ namespace ExportReader
                                 {
                                     throw new Exception("Ein Vertreter mit dieser internen Nummer existiert bereits.");
                                 }
-                                // Jede Forderung des Gläubigers hat ein eigenes Gläubiger-Objekt
+                                // Jede Forderung des Glaeubigers hat ein eigenes Glaeubiger-Objekt
                                 foreach (ITR30 itr30 in glaeubigerForVertreter)
                                 {
                                     itr30.Vertreterliste.Add(insertITR50);

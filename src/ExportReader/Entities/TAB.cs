@@ -95,7 +95,7 @@ namespace ExportReader
                             {
                                 throw new Exception("Ein Vertreter mit dieser internen Nummer existiert bereits.");
                             }
-                            // Jede Forderung des Gläubigers hat ein eigenes Gläubiger-Objekt
+                            //Every claim of the creditor has its own creditor object.
                             foreach (TAB30 tab30 in glaeubigerForVertreter)
                             {
                                 tab30.Vertreterliste.Add(insertTAB50);
