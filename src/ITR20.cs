@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace ExportReader
