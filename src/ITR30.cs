@@ -51,11 +51,11 @@ namespace ExportReader
             Itr = itr;
 
             int numOfFields = 35;
-            if (itr.Header == "BLK-InsO-Austauschformat-(01.000c)-" && fields.Length != (numOfFields + 1))
+            if (itr.Header == ITR.Version1000C && fields.Length != (numOfFields + 1))
             {
                 throw new Exception("Ein Datensatz vom Typ Gläubiger muss genau " + (numOfFields + 1) + " Felder haben.");
             }
-            else if (itr.Header != "BLK-InsO-Austauschformat-(01.000c)-" && fields.Length != numOfFields)
+            else if (itr.Header != ITR.Version1000C && fields.Length != numOfFields)
             {
                 throw new Exception("Ein Datensatz vom Typ Gläubiger muss genau " + numOfFields + " Felder haben.");
             }
@@ -532,7 +532,7 @@ namespace ExportReader
         [Length(100)]
         [ShowInFrontend(true)]
         [FieldNumber(35)]
-        [OnlyInVersion("BLK-InsO-Austauschformat-(01.000c)-")] //letztes Feldd ist optional (eLink)
+        [OnlyInVersion(ITR.Version1000C)] //letztes Feldd ist optional (eLink)
         public String SafeId
         {
             get { return _safeId; }

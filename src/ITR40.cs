@@ -53,11 +53,11 @@ namespace ExportReader {
 		{
 			Itr = itr;
 			int nCorrect = 31;
-			if (itr.Header == "BLK-InsO-Austauschformat-(01.000c)-" && fields.Length != nCorrect + 1) {
+			if (itr.Header == ITR.Version1000C && fields.Length != nCorrect + 1) {
 				throw new Exception(
 					"Ein Datensatz vom Typ Gläubigermehrheitsmitglied muss genau " + (nCorrect +1).ToString() + " Felder haben.");
 			}
-			if (itr.Header != "BLK-InsO-Austauschformat-(01.000c)-" && fields.Length != nCorrect) {
+			if (itr.Header != ITR.Version1000C && fields.Length != nCorrect) {
 				throw new Exception(
 					"Ein Datensatz vom Typ Gläubigermehrheitsmitglied muss genau " + nCorrect.ToString() + " Felder haben.");
 			}
@@ -590,7 +590,7 @@ namespace ExportReader {
 
 		[ShowInFrontend(true)]
 		[FieldNumber(31)]
-		[OnlyInVersion("BLK-InsO-Austauschformat-(01.000c)-")]
+		[OnlyInVersion(ITR.Version1000C)]
 		public string SafeId {
 			get { return _safeId; }
 			set { _safeId = value; }

@@ -55,11 +55,11 @@ namespace ExportReader {
 		public ITR50(string[] fields, ITR itr) {
 			Itr = itr;
 			int nCorrect = 35;
-			if (itr.Header == "BLK-InsO-Austauschformat-(01.000c)-" && fields.Length != nCorrect + 1) {
+			if (itr.Header == ITR.Version1000C && fields.Length != nCorrect + 1) {
 				throw new Exception(
 					"Ein Datensatz vom Typ Vertreter des Gläubigers muss genau " + (nCorrect + 1).ToString() + " Felder haben.");
 			}
-			if (itr.Header != "BLK-InsO-Austauschformat-(01.000c)-" && fields.Length != nCorrect) {
+			if (itr.Header != ITR.Version1000C && fields.Length != nCorrect) {
 				throw new Exception(
 					"Ein Datensatz vom Typ Vertreter des Gläubigers muss genau " + nCorrect.ToString() + " Felder haben.");
 			}
@@ -655,7 +655,7 @@ namespace ExportReader {
 
 		[ShowInFrontend(true)]
 		[FieldNumber(35)]
-		[OnlyInVersion("BLK-InsO-Austauschformat-(01.000c)-")]
+		[OnlyInVersion(ITR.Version1000C)]
 		public string SafeId {
 			get { return _safeId; }
 			set { _safeId = value; }

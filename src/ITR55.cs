@@ -66,12 +66,12 @@ namespace ExportReader
             int countFields = 35;
 
             // Wenn das Schema BLK-InsO-Austauschformat-(01.000c)- ist, gibt es 36 Felder.
-            if (itr.Header == "BLK-InsO-Austauschformat-(01.000c)-")
+            if (itr.Header == ITR.Version1000C)
                 if (fields.Count() != countFields + 1)
                     throw new Exception("Ein Datensatz vom Typ Vertreter des Gläubigermehrheitmitglieds muss genau " + (countFields + 1).ToString() + " Felder haben.");
 
             // Bei anderen Schemata gibt es 35 Felder
-            if (itr.Header != "BLK-InsO-Austauschformat-(01.000c)-")
+            if (itr.Header != ITR.Version1000C)
                 if (fields.Count() != countFields)
                     throw new Exception("Ein Datensatz vom Typ Vertreter des Gläubigermehrheitmitglieds muss genau " + countFields.ToString() + " Felder haben.");
 
@@ -683,7 +683,7 @@ namespace ExportReader
         [Length(100)]
         [ShowInFrontend(true)]
         [FieldNumber(35)]
-        [OnlyInVersion("BLK-InsO-Austauschformat-(01.000c)-")]
+        [OnlyInVersion(ITR.Version1000C)]
         public string SafeId
         {
             get { return _safeId; }

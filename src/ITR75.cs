@@ -55,9 +55,9 @@ namespace ExportReader
         {
             Itr = itr;
             int fieldCount = 33;
-            if (itr.Header == "BLK-InsO-Austauschformat-(01.000c)-" && fields.Length != (fieldCount + 1))
+            if (itr.Header == ITR.Version1000C && fields.Length != (fieldCount + 1))
             throw new Exception("Ein Datensatz vom Typ Vertreter des Debitors muss genau " + (fieldCount + 1).ToString() + " Felder haben.");
-            if (itr.Header != "BLK-InsO-Austauschformat-(01.000c)-" && fields.Length != fieldCount)
+            if (itr.Header != ITR.Version1000C && fields.Length != fieldCount)
                 throw new Exception("Ein Datensatz vom Typ Vertreter des Debitors muss genau " + fieldCount.ToString() + " Felder haben.");
             _vertreter = new ITR75();
 
@@ -519,7 +519,7 @@ namespace ExportReader
         [Length(100)]
         [ShowInFrontend(true)]
         [FieldNumber(33)]
-        [OnlyInVersion("BLK-InsO-Austauschformat-(01.000c)-")]
+        [OnlyInVersion(ITR.Version1000C)]
         public string SafeId
         {
             get { return _safeId; }
