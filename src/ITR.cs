@@ -122,7 +122,7 @@ namespace ExportReader
                             case "20":
                                 ITR20 insertITR20 = new ITR20(fields, this);
                                 // Speichern, falls die Forderungsanmeldung noch nicht enthalten ist
-                                if (ForderungsAnmeldungen.Cast<ITR20>().Where(itr20 => itr20.ForderungNr == insertITR20.ForderungNr).Count() > 0)
+                                if (ForderungsAnmeldungen.Where(itr20 => itr20.ForderungNr == insertITR20.ForderungNr).Count() > 0)
                                 {
                                     throw new Exception("Eine Forderungsanmeldung mit dieser internen Forderungsanmeldungsnummer existiert bereits.");
                                 }
@@ -130,7 +130,7 @@ namespace ExportReader
                                 break;
                             case "30":
                                 int glaeubigerNr = Convert.ToInt32(fields[2]);
-                                IEnumerable<ITR20> forderungsAnmeldungenForGlaubiger = ForderungsAnmeldungen.Cast<ITR20>().Where(itr20 => itr20.GlaeubigerNr == glaeubigerNr);
+                                IEnumerable<ITR20> forderungsAnmeldungenForGlaubiger = ForderungsAnmeldungen.Where(itr20 => itr20.GlaeubigerNr == glaeubigerNr);
                                 if (forderungsAnmeldungenForGlaubiger.Count() == 0)
                                 {
                                     throw new Exception("Der Gläubiger konnte keiner Forderungsanmeldung zugewiesen werden, da es keine Forderungsanmeldung mit der beim Gläubiger vorliegenden internen Nummer gibt.");
@@ -147,14 +147,14 @@ namespace ExportReader
                                 break;
                             case "40":
                                 int glaeubigerMehrheitNr = Convert.ToInt32(fields[2]);
-                                if (ForderungsAnmeldungen.Cast<ITR20>().Where(itr20 => itr20.Glaeubiger != null && itr20.Glaeubiger.GlaeubigerNr == glaeubigerMehrheitNr).Count() == 0)
+                                if (ForderungsAnmeldungen.Where(itr20 => itr20.Glaeubiger != null && itr20.Glaeubiger.GlaeubigerNr == glaeubigerMehrheitNr).Count() == 0)
                                 {
                                     throw new Exception("Das Gläubigermehrheits-Mitglied konnte keiner Gläubigermehrheit zugewiesen werden, da es keine Gläubigermehrheit mit der vorliegenden internen Nummer gibt.");
                                 }
                                 ITR40 insertITR40 = new ITR40(fields, this);
-                                foreach (ITR30 itr30 in ForderungsAnmeldungen.Cast<ITR20>().Where(itr20 => itr20.Glaeubiger != null && itr20.Glaeubiger.GlaeubigerNr == insertITR40.GlaeubigerNr).Select(itr20 => itr20.Glaeubiger))
+                                foreach (ITR30 itr30 in ForderungsAnmeldungen.Where(itr20 => itr20.Glaeubiger != null && itr20.Glaeubiger.GlaeubigerNr == insertITR40.GlaeubigerNr).Select(itr20 => itr20.Glaeubiger))
                                 {
-                                    if (itr30.MitgliederGlaubigermehrheit.Cast<ITR40>().Where(itr40 => itr40.GlaeubigerMehrheitNr == insertITR40.GlaeubigerMehrheitNr).Count() > 0)
+                                    if (itr30.MitgliederGlaubigermehrheit.Where(itr40 => itr40.GlaeubigerMehrheitNr == insertITR40.GlaeubigerMehrheitNr).Count() > 0)
                                     {
                                         throw new Exception("Ein Gläubigermehrheits-Mitglied mit dieser internen Nummer existiert bereits.");
                                     }
@@ -163,9 +163,9 @@ namespace ExportReader
                                 break;
                             case "50":
                                 ITR50 insertITR50 = new ITR50(fields, this);
-                                IEnumerable<ITR30> glaeubigerForVertreter = ForderungsAnmeldungen.Cast<ITR20>().Where(itr20 => itr20.Glaeubiger != null && itr20.Glaeubiger.GlaeubigerNr == insertITR50.GlaeubigerNr).Select(itr20 => itr20.Glaeubiger);
+                                IEnumerable<ITR30> glaeubigerForVertreter = ForderungsAnmeldungen.Where(itr20 => itr20.Glaeubiger != null && itr20.Glaeubiger.GlaeubigerNr == insertITR50.GlaeubigerNr).Select(itr20 => itr20.Glaeubiger);
                                 ITR30 itr30Vertreter = glaeubigerForVertreter.First();
-                                if (itr30Vertreter.Vertreterliste.Cast<ITR50>().Where(itr50 => itr50.VertreterNr == insertITR50.VertreterNr).Count() > 0)
+                                if (itr30Vertreter.Vertreterliste.Where(itr50 => itr50.VertreterNr == insertITR50.VertreterNr).Count() > 0)
                                 {
                                     throw new Exception("Ein Vertreter mit dieser internen Nummer existiert bereits.");
                                 }
@@ -181,7 +181,7 @@ namespace ExportReader
                                 {
                                     foreach (ITR40 itr40Vertreter in itr20.Glaeubiger.MitgliederGlaubigermehrheit.Where(itr40 => itr40.GlaeubigerMehrheitNr == insertITR55.GlaeubigerNr && !itr40.Vertreterliste.Contains(insertITR55)))
                                     {
-                                        if (itr40Vertreter.Vertreterliste.Cast<ITR55>().Where(itr55 => itr55.VertreterNr == insertITR55.VertreterNr).Count() > 0)
+                                        if (itr40Vertreter.Vertreterliste.Where(itr55 => itr55.VertreterNr == insertITR55.VertreterNr).Count() > 0)
                                         {
                                             throw new Exception("Ein Vertreter mit dieser internen Nummer existiert bereits.");
                                         }
@@ -192,7 +192,7 @@ namespace ExportReader
                                 break;
                             case "60":
                                 int forderungNr = Convert.ToInt32(fields[2]);
-                                IEnumerable<ITR20> forderungsAnmeldungenForErklaerung = ForderungsAnmeldungen.Cast<ITR20>().Where(itr20 => itr20.ForderungNr == forderungNr);
+                                IEnumerable<ITR20> forderungsAnmeldungenForErklaerung = ForderungsAnmeldungen.Where(itr20 => itr20.ForderungNr == forderungNr);
                                 if (forderungsAnmeldungenForErklaerung.Count() == 0)
                                 {
                                     throw new Exception("Die Erklärung konnte keiner Forderungsanmeldung zugewiesen werden, da es keine Forderungsanmeldung mit der in der Erklärung vorliegenden internen Nummer gibt.");
@@ -210,7 +210,7 @@ namespace ExportReader
                                 break;
                             case "70":
                                 ITR70 insertITR70 = new ITR70(fields, this);
-                                if (Debitoren.Cast<ITR70>().Where(itr70 => itr70.DebitorNr == insertITR70.DebitorNr).Count() > 0)
+                                if (Debitoren.Where(itr70 => itr70.DebitorNr == insertITR70.DebitorNr).Count() > 0)
                                 {
                                     throw new Exception("Ein Debitor mit dieser internen Debitorennummer existiert bereits.");
                                 }
@@ -218,10 +218,10 @@ namespace ExportReader
                                 break;
                             case "75":
                                 ITR75 insertITR75 = new ITR75(fields, this);
-                                IEnumerable<ITR70> debitorenForVertreter = Debitoren.Cast<ITR70>().Where(itr70 => itr70.DebitorNr == insertITR75.DebitorNr);
+                                IEnumerable<ITR70> debitorenForVertreter = Debitoren.Where(itr70 => itr70.DebitorNr == insertITR75.DebitorNr);
                                 if (debitorenForVertreter.Count() > 0)
                                 {
-                                    if (debitorenForVertreter.First().Vertreterliste.Cast<ITR75>().Where(itr75 => itr75.VertreterNr == insertITR75.VertreterNr).Count() > 0)
+                                    if (debitorenForVertreter.First().Vertreterliste.Where(itr75 => itr75.VertreterNr == insertITR75.VertreterNr).Count() > 0)
                                     {
                                         throw new Exception("Ein Vertreter mit dieser internen Nummer existiert für diesen Debitor bereits.");
                                     }
@@ -235,7 +235,7 @@ namespace ExportReader
                             case "80":
                                 ITR80 insertITR80 = new ITR80(fields, this);
                                 // Speichern, falls die Abstimmungsgruppe noch nicht enthalten ist
-                                if (Abstimmungsgruppen.Cast<ITR80>().Where(itr80 => itr80.AbstimmungsgruppeNr == insertITR80.AbstimmungsgruppeNr).Count() > 0)
+                                if (Abstimmungsgruppen.Where(itr80 => itr80.AbstimmungsgruppeNr == insertITR80.AbstimmungsgruppeNr).Count() > 0)
                                 {
                                     throw new Exception("Eine Abstimmungsgruppe mit dieser internen Nummer existiert bereits.");
                                 }
@@ -256,11 +256,11 @@ namespace ExportReader
                 }
 
                 // AbstimmungsgruppeBezeichnung des ITR20-Datensatzes ergaenzen
-                foreach (ITR20 i20 in ForderungsAnmeldungen.Cast<ITR20>().Where(i20 => i20.AbstimmungsgruppeNr > 0).ToList())
+                foreach (ITR20 i20 in ForderungsAnmeldungen.Where(i20 => i20.AbstimmungsgruppeNr > 0).ToList())
                 {
                     try
                     {
-                        i20.AbstimmungsgruppeBezeichnung = Abstimmungsgruppen.Cast<ITR80>().Where(i80 => i80.AbstimmungsgruppeNr == i20.AbstimmungsgruppeNr).Select(i80 => i80.Bezeichnung).First();
+                        i20.AbstimmungsgruppeBezeichnung = Abstimmungsgruppen.Where(i80 => i80.AbstimmungsgruppeNr == i20.AbstimmungsgruppeNr).Select(i80 => i80.Bezeichnung).First();
                     }
                     catch (Exception)
                     {
@@ -282,7 +282,7 @@ namespace ExportReader
                         {
                             vertreterIntegritaetOk = true;
                         }
-                        else if(itr20.Glaeubiger.Vertreterliste.Cast<ITR50>().Where(i50c => 
+                        else if(itr20.Glaeubiger.Vertreterliste.Where(i50c => 
                                     (itr50Glaeubiger.MaxLevel == 2 && itr50Glaeubiger.Level1 == i50c.Level1
                                         || (itr50Glaeubiger.MaxLevel == 3 && itr50Glaeubiger.Level1 == i50c.Level1 && itr50Glaeubiger.Level2 == i50c.Level2)
                                         || (itr50Glaeubiger.MaxLevel == 4 && itr50Glaeubiger.Level1 == i50c.Level1 && itr50Glaeubiger.Level2 == i50c.Level2 && itr50Glaeubiger.Level3 == i50c.Level3)
@@ -306,7 +306,7 @@ namespace ExportReader
                             {
                                 vertreterIntegritaetOk = true;
                             }
-                            else if (itr40GlaeubigerMehrheit.Vertreterliste.Cast<ITR55>().Where(i55c =>
+                            else if (itr40GlaeubigerMehrheit.Vertreterliste.Where(i55c =>
                                         (itr55GlaeubigerMehrheit.MaxLevel == 2 && itr55GlaeubigerMehrheit.Level1 == i55c.Level1
                                             || (itr55GlaeubigerMehrheit.MaxLevel == 3 && itr55GlaeubigerMehrheit.Level1 == i55c.Level1 && itr55GlaeubigerMehrheit.Level2 == i55c.Level2)
                                             || (itr55GlaeubigerMehrheit.MaxLevel == 4 && itr55GlaeubigerMehrheit.Level1 == i55c.Level1 && itr55GlaeubigerMehrheit.Level2 == i55c.Level2 && itr55GlaeubigerMehrheit.Level3 == i55c.Level3)
@@ -331,7 +331,7 @@ namespace ExportReader
                             {
                                 vertreterIntegritaetOk = true;
                             }
-                            else if (itr70Debitor.Vertreterliste.Cast<ITR75>().Where(i75c =>
+                            else if (itr70Debitor.Vertreterliste.Where(i75c =>
                                         (itr75Debitor.MaxLevel == 2 && itr75Debitor.Level1 == i75c.Level1
                                             || (itr75Debitor.MaxLevel == 3 && itr75Debitor.Level1 == i75c.Level1 && itr75Debitor.Level2 == i75c.Level2)
                                             || (itr75Debitor.MaxLevel == 4 && itr75Debitor.Level1 == i75c.Level1 && itr75Debitor.Level2 == i75c.Level2 && itr75Debitor.Level3 == i75c.Level3)

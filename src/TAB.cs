@@ -44,7 +44,7 @@ namespace ExportReader
                             break;
                         case "20":
                             TAB20 insertTAB20 = new TAB20(fields);
-                            if (ForderungsAnmeldungen.Cast<TAB20>().Where(tab20 => tab20.ForderungNr == insertTAB20.ForderungNr).Count() > 0)
+                            if (ForderungsAnmeldungen.Where(tab20 => tab20.ForderungNr == insertTAB20.ForderungNr).Count() > 0)
                             {
                                 throw new Exception("Eine Forderungsanmeldung mit dieser internen Forderungsanmeldungsnummer existiert bereits.");
                             }
@@ -52,7 +52,7 @@ namespace ExportReader
                             break;
                         case "30":
                             int glaeubigerNr = Convert.ToInt32(fields[1]);
-                            IEnumerable<TAB20> forderungsAnmeldungen = ForderungsAnmeldungen.Cast<TAB20>().Where(tab20 => tab20.GlaeubigerNr == glaeubigerNr);
+                            IEnumerable<TAB20> forderungsAnmeldungen = ForderungsAnmeldungen.Where(tab20 => tab20.GlaeubigerNr == glaeubigerNr);
                             
                             if (forderungsAnmeldungen.Count() == 0)
                             {
@@ -72,14 +72,14 @@ namespace ExportReader
                             break;
                         case "40":
                             int glaeubigerMehrheitNr = Convert.ToInt32(fields[2]);
-                            if (ForderungsAnmeldungen.Cast<TAB20>().Where(tab20 => tab20.Glaeubiger != null && tab20.Glaeubiger.GlaeubigerNr == glaeubigerMehrheitNr).Count() == 0)
+                            if (ForderungsAnmeldungen.Where(tab20 => tab20.Glaeubiger != null && tab20.Glaeubiger.GlaeubigerNr == glaeubigerMehrheitNr).Count() == 0)
                             {
                                 throw new Exception("Das Gläubigermehrheits-Mitglied konnte keiner Gläubigermehrheit zugewiesen werden, da es keine Gläubigermehrheit mit der vorliegenden internen Nummer gibt.");
                             }
                             TAB40 insertTAB40 = new TAB40(fields);
-                            foreach (TAB30 tab30 in ForderungsAnmeldungen.Cast<TAB20>().Where(tab20 => tab20.Glaeubiger != null && tab20.Glaeubiger.GlaeubigerNr == insertTAB40.GlaeubigerNr).Select(tab20 => tab20.Glaeubiger))
+                            foreach (TAB30 tab30 in ForderungsAnmeldungen.Where(tab20 => tab20.Glaeubiger != null && tab20.Glaeubiger.GlaeubigerNr == insertTAB40.GlaeubigerNr).Select(tab20 => tab20.Glaeubiger))
                             {
-                                if ((tab30.MitgliederGlaubigermehrheit.Cast<TAB40>().Where(tab40 => tab40.GlaeubigerMehrheitNr == insertTAB40.GlaeubigerMehrheitNr).Count() > 0))
+                                if ((tab30.MitgliederGlaubigermehrheit.Where(tab40 => tab40.GlaeubigerMehrheitNr == insertTAB40.GlaeubigerMehrheitNr).Count() > 0))
                                 {
                                     throw new Exception("Ein Gläubigermehrheits-Mitglied mit dieser internen Nummer existiert bereits.");
                                 }
@@ -88,10 +88,10 @@ namespace ExportReader
                             break;
                         case "50":
                             TAB50 insertTAB50 = new TAB50(fields);
-                            IEnumerable<TAB30> glaeubigerForVertreter = ForderungsAnmeldungen.Cast<TAB20>().Where(tab20 => tab20.Glaeubiger != null && tab20.Glaeubiger.GlaeubigerNr == insertTAB50.GlaeubigerNr)
+                            IEnumerable<TAB30> glaeubigerForVertreter = ForderungsAnmeldungen.Where(tab20 => tab20.Glaeubiger != null && tab20.Glaeubiger.GlaeubigerNr == insertTAB50.GlaeubigerNr)
                                 .Select(tab20 => tab20.Glaeubiger);
                             TAB30 tab30v = glaeubigerForVertreter.First();
-                            if (tab30v.Vertreterliste.Cast<TAB50>().Where(tab50 => tab50.VertreterNr == insertTAB50.VertreterNr).Count() > 0)
+                            if (tab30v.Vertreterliste.Where(tab50 => tab50.VertreterNr == insertTAB50.VertreterNr).Count() > 0)
                             {
                                 throw new Exception("Ein Vertreter mit dieser internen Nummer existiert bereits.");
                             }
@@ -103,7 +103,7 @@ namespace ExportReader
                             break;
                         case "60":
                             int forderungNr = Convert.ToInt32(fields[2]);
-                            IEnumerable<TAB20> tab20s = ForderungsAnmeldungen.Cast<TAB20>().Where(tab20 => tab20.ForderungNr == forderungNr);
+                            IEnumerable<TAB20> tab20s = ForderungsAnmeldungen.Where(tab20 => tab20.ForderungNr == forderungNr);
                             if (tab20s.Count() == 0)
                             {
                                 throw new Exception("Die Erklärung konnte keiner Forderungsanmeldung zugewiesen werden, da es keine Forderungsanmeldung mit der in der Erklärung vorliegenden internen Nummer gibt.");
@@ -149,7 +149,7 @@ namespace ExportReader
                     {
                         isInserted = true;
                     }
-                    else if (tab20.Glaeubiger.Vertreterliste.Cast<TAB50>().Where(t50c => (((t50.MaxLevel == 2 && t50.Level1 == t50c.Level1)
+                    else if (tab20.Glaeubiger.Vertreterliste.Where(t50c => (((t50.MaxLevel == 2 && t50.Level1 == t50c.Level1)
                         || (t50.MaxLevel == 3 && t50.Level1 == t50c.Level1 && t50.Level2 == t50c.Level2)
                         || (t50.MaxLevel == 4 && t50.Level1 == t50c.Level1 && t50.Level2 == t50c.Level2 && t50.Level3 == t50c.Level3)
                         || (t50.MaxLevel == 5 && t50.Level1 == t50c.Level1 && t50.Level2 == t50c.Level2 && t50.Level3 == t50c.Level3 && t50.Level4 == t50c.Level4))
