@@ -165,16 +165,16 @@ namespace ExportReader {
                         }
 
                         if (att.DataType == "string") {
-                            if (fields[fieldNumber].ToString().Length > att.Length && att.Length.HasValue) {
+                            if (fields[fieldNumber].Length > att.Length && att.Length.HasValue) {
                                 throw new Exception("Der Text in der Spalte " + (fieldNumber + 1).ToString() + " (\"" + att.Nicename + "\") ist zu lang. Es sind maximal " + att.Length + " Zeichen erlaubt.");
                             }
                             else {
-                                retVal = fields[fieldNumber].ToString();
+                                retVal = fields[fieldNumber];
                             }
                         }
                         else if (att.DataType == "DateTime") {
                             try {
-                                if (fields[fieldNumber].ToString().Length > 0) {
+                                if (fields[fieldNumber].Length > 0) {
                                     retVal = Convert.ToDateTime(fields[fieldNumber]);
                                 }
                                 else {
